@@ -1,0 +1,6 @@
+namespace ClsGenTable
+{
+    public class genTable
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ClsUtils
+{
+    public class Utils
+    {
+    }
+}
