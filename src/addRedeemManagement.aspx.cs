@@ -179,6 +179,7 @@ public partial class Redeem_addRedeemManagement : System.Web.UI.Page
             model.PerPaymentAmount = Convert.ToDecimal(strRedeemPaymentAmount);
             model.InputBy = intStaffID;
             model.UpdateBy = intStaffID;
+            model.Activated = Convert.ToInt32(strActivated);
 
             List_RedeemPointSettingModel.Add(model);
 
