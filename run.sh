@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 src=$(pwd)/src
-command -v fastcgi-mono-server4 nginx mysqld_safe curl >/dev/null || {
+[ $(command -v fastcgi-mono-server4 nginx mysqld_safe curl | wc -l) = 4 ] || {
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx mariadb-server curl
 }
