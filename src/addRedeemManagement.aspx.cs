@@ -38,8 +38,8 @@ public partial class Redeem_addRedeemManagement : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        Session["LangID"] = 2;
-        Session["StaffID"] = 1;
+        Session["LangID"] = Session["LangID"] ?? System.Configuration.ConfigurationManager.AppSettings["LangID"];
+        Session["StaffID"] = Session["StaffID"] ?? System.Configuration.ConfigurationManager.AppSettings["StaffID"];
         lbBackMainPage.Text = "<a href='RedeemManagement.aspx'>Main Page</a>";
         payment.Visible = false;
 
