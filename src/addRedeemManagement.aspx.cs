@@ -45,9 +45,6 @@ public partial class Redeem_addRedeemManagement : System.Web.UI.Page
 
         if (null != Session["LangID"])
         {
-            int intLangID = Convert.ToInt32(Session["LangID"]);
-            int intStaffID = Convert.ToInt32(Session["StaffID"]);
-            
             connectionDB();
             if (!Page.IsPostBack)
             {
@@ -100,7 +97,6 @@ public partial class Redeem_addRedeemManagement : System.Web.UI.Page
 
     protected void btnAddData_Click(object sender, EventArgs e)
     {
-        int intLangID = Convert.ToInt32(Session["LangID"]);
         int intStaffID = Convert.ToInt32(Session["StaffID"]);
         String strRedeemID = "0";
 
