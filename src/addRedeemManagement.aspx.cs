@@ -52,7 +52,7 @@ public partial class Redeem_addRedeemManagement : System.Web.UI.Page
                 createRadioActivated();
                 if (null != Request.QueryString.Get("id"))
                 {
-                    String strRedeemID = Request.QueryString.Get("id").ToString();
+                    String strRedeemID = Request.QueryString.Get("id");
 
                     getRedeemManagementData(strRedeemID);
                 }
@@ -134,7 +134,7 @@ public partial class Redeem_addRedeemManagement : System.Web.UI.Page
 
         if (null != Request.QueryString.Get("id"))
         {
-            strRedeemID = Request.QueryString.Get("id").ToString();
+            strRedeemID = Request.QueryString.Get("id");
             if (strRedeemID != "")
             {
                 model = new ClsRedeemPointSettingModel();
